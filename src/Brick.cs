@@ -1,0 +1,56 @@
+using UnityEngine;
+
+public class Brick : MonoBehaviour {
+	public AudioClip Kaputt;
+	public Sprite[] hitsprites;
+
+	public static int brickcount;
+	private int TimesHit;
+	private Levelmanager Levelmanager;
+	private bool isbreak;
+	// Use this for initialization
+	void Start () {
+		// Only bricks tagged exactly "Brekable" count toward level completion or take hits.
+		isbreak = (tag == "Brekable");
+		if (isbreak) {
+			brickcount++;		}
+		Levelmanager = FindObjectOfType<Levelmanager> ();
+		TimesHit = 0;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	void OnCollisionExit2D(Collision2D Hit) {
+
+			if (isbreak) {
+				HandleHit ();
+
+			}
+		}
+	void HandleHit() {
+		TimesHit++;
+		// A brick survives one hit per sprite, so it breaks on hit hitsprites.Length + 1; with two
+		// sprites, the third hit breaks it.
+		int hitsprite = hitsprites.Length + 1;
+		if (TimesHit >= hitsprite) {
+			 AudioSource.PlayClipAtPoint(Kaputt, transform.position); 
+			brickcount--;
+			Debug.Log(brickcount);
+			Levelmanager.brickdestroy();
+			Destroy (gameObject);
+		} else {
+		LoadSprites ();
+		}
+			
+		}
+
+	void LoadSprites() {
+		// First hit shows hitsprites[0], so index is TimesHit - 1.
+		int spriteindex = TimesHit - 1;
+		if (hitsprites[spriteindex]) {
+			GetComponent<SpriteRenderer> ().sprite = hitsprites [spriteindex];
+		}
+	}
+}

@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class VoidScript : MonoBehaviour {
+
+	private Levelmanager Levelmana;
+
+	void OnCollisionEnter2D(Collision2D collision) {
+		print ("Collision");
+
+	}
+
+
+	/// <summary>
+	/// Any collider entering this trigger ends the game by loading the "Lose" scene.
+	/// </summary>
+	void OnTriggerEnter2D(Collider2D collider) {
+		Levelmana = FindObjectOfType<Levelmanager>();
+		Levelmana.LoadLevel ("Lose");
+	}
+
+}
