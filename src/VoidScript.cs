@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class VoidScript : MonoBehaviour {
 
-	private Levelmanager Levelmana;
+	private Levelmanager Levelmanager;
 
 	void OnCollisionEnter2D(Collision2D collision) {
 		print ("Collision");
@@ -14,8 +14,8 @@ public class VoidScript : MonoBehaviour {
 	/// Any collider entering this trigger ends the game by loading the "Lose" scene.
 	/// </summary>
 	void OnTriggerEnter2D(Collider2D collider) {
-		Levelmana = FindObjectOfType<Levelmanager>();
-		Levelmana.LoadLevel ("Lose");
+		Levelmanager = FindObjectOfType<Levelmanager>();
+		Levelmanager.LoadLevel ("Lose");
 	}
 
 }
