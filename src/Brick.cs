@@ -33,8 +33,8 @@ public class Brick : MonoBehaviour {
 		TimesHit++;
 		// A brick survives one hit per sprite, so it breaks on hit hitsprites.Length + 1; with two
 		// sprites, the third hit breaks it.
-		int hitsprite = hitsprites.Length + 1;
-		if (TimesHit >= hitsprite) {
+		int maxhits = hitsprites.Length + 1;
+		if (TimesHit >= maxhits) {
 			 AudioSource.PlayClipAtPoint(Kaputt, transform.position); 
 			brickcount--;
 			Debug.Log(brickcount);
