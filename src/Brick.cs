@@ -7,12 +7,12 @@ public class Brick : MonoBehaviour {
 	public static int brickcount;
 	private int TimesHit;
 	private Levelmanager Levelmanager;
-	private bool isbreak;
+	private bool isbreakable;
 	// Use this for initialization
 	void Start () {
 		// Only bricks tagged exactly "Brekable" count toward level completion or take hits.
-		isbreak = (tag == "Brekable");
-		if (isbreak) {
+		isbreakable = (tag == "Brekable");
+		if (isbreakable) {
 			brickcount++;		}
 		Levelmanager = FindObjectOfType<Levelmanager> ();
 		TimesHit = 0;
@@ -24,7 +24,7 @@ public class Brick : MonoBehaviour {
 	}
 	void OnCollisionExit2D(Collision2D Hit) {
 
-			if (isbreak) {
+			if (isbreakable) {
 				HandleHit ();
 
 			}
