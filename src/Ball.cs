@@ -3,20 +3,20 @@ using UnityEngine;
 public class Ball : MonoBehaviour {
 
 	private Paddle paddle;
-	private Vector3 BalltoPaddle;
+	private Vector3 PaddletoBall;
 	private bool hasstarted;
 	// Use this for initialization
 	void Start () {
 		paddle = GameObject.FindObjectOfType<Paddle>();
 		// Fixed offset captured at start, so the ball keeps its original spacing from the paddle
 		// while waiting for launch.
-		BalltoPaddle = this.transform.position - paddle.transform.position;
+		PaddletoBall = this.transform.position - paddle.transform.position;
 	}
 	
 	// Update is called once per frame
 	void Update () {
 		if (!hasstarted) {
-			this.transform.position = paddle.transform.position + BalltoPaddle;
+			this.transform.position = paddle.transform.position + PaddletoBall;
 			if (Input.GetMouseButtonDown(0)) {
 				print ("Maus geklickt!");
 				hasstarted = true;
